@@ -99,7 +99,7 @@ public class _LevelSystem : MonoBehaviour {
 			
 			
 			tm.ButtonArea.x=boxSize*(k);
-			tm.ButtonArea.y=boxSize*l-3*boxSize;
+			tm.ButtonArea.y=boxSize*l;
 			tm.ButtonArea.height=boxSize;
 			tm.ButtonArea.width=boxSize;
 			
