@@ -54,8 +54,8 @@ public class Levels : MonoBehaviour {
 		width*=(Screen.width/NewMenu.scrWidth);
 		height*=(Screen.height/NewMenu.scrHeight);
 		//Level 1 will be open if this is a new game
-		if(PlayerPrefs.GetInt("1d", 0)==0)
-			PlayerPrefs.SetInt("1d", 4);
+		if(PlayerPrefs.GetInt("HGAMEEEEE1", 0)==0)
+			PlayerPrefs.SetInt("HGAMEEEEE1", 4);
 		
 		//Config position of buttonss
 		homePosition=new Rect(width/2, 25, width, height);
@@ -97,29 +97,33 @@ public class Levels : MonoBehaviour {
 		for(int i=0;i<40;i++){
 			// Level state 0 draws a locked button that does nothing. States 1 to 3 show stars and
 			// 4 shows open, and all of these are playable.
-			if(PlayerPrefs.GetInt((i+1)+"d", 0)==0){
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1), 0)==0){
 				if(GUI.Button(position[i], "", gsLocked)){
 				}
 			}
-			if(PlayerPrefs.GetInt((i+1)+"d", 0)==1){
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1), 0)==1){
 				if(GUI.Button(position[i], ""+(i+1), gs1Star)){
 					// Level n is scene n+1, because scene 0 is the main menu and scene 1 is this
 					// level menu.
+					PlayerPrefs.SetInt("CurrentLevel", i+1);
 					Application.LoadLevel(i+2);
 				}
 			}
-			if(PlayerPrefs.GetInt((i+1)+"d", 0)==2){
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1), 0)==2){
 				if(GUI.Button(position[i], ""+(i+1), gs2Star)){
+					PlayerPrefs.SetInt("CurrentLevel", i+1);
 					Application.LoadLevel(i+2);
 				}
 			}
-			if(PlayerPrefs.GetInt((i+1)+"d", 0)==3){
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1), 0)==3){
 				if(GUI.Button(position[i], ""+(i+1), gs3Star)){
+					PlayerPrefs.SetInt("CurrentLevel", i+1);
 					Application.LoadLevel(i+2);
 				}
 			}
-			if(PlayerPrefs.GetInt((i+1)+"d", 0)==4){
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1), 0)==4){
 				if(GUI.Button(position[i], ""+(i+1), gsOpen)){
+					PlayerPrefs.SetInt("CurrentLevel", i+1);
 					Application.LoadLevel(i+2);
 				}
 			}

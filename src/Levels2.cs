@@ -93,44 +93,48 @@ public class Levels2 : MonoBehaviour {
 		
 		for(int i=0;i<40;++i)
 		{	
-			// The saved value under key "<stage>d" picks the face: 0 locked, 1 to 3 stars, 4 open
-			// but not yet starred. A stage with no key reads as 0 and stays locked.
-			if(PlayerPrefs.GetInt((i+1+40)+"d",0)==0)
+			// The saved value under key "HGAMEEEEE<stage>" picks the face: 0 locked, 1 to 3 stars,
+			// 4 open but not yet starred. A stage with no key reads as 0 and stays locked.
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1+40),0)==0)
 			{	
 				if(GUI.Button(position[i], "", gsLocked))
 				{				
 				}
 			}
 			
-			if(PlayerPrefs.GetInt((i+1+40)+"d",0)==1)
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1+40),0)==1)
 			{	
 				if(GUI.Button(position[i], (i+1+40)+"", gs1Star))
 				{
 					// Stage n is scene n+1, so the button labelled 41 loads scene 42.
+					PlayerPrefs.SetInt("CurrentLevel", i+1+40);
 					Application.LoadLevel(i+2+40);
 				}
 			}
 			
-			if(PlayerPrefs.GetInt((i+1+40)+"d",0)==2)
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1+40),0)==2)
 			{	
 				if(GUI.Button(position[i], (i+1+40)+"", gs2Star))
 				{
+					PlayerPrefs.SetInt("CurrentLevel", i+1+40);
 					Application.LoadLevel(i+2+40);
 				}
 			}
 			
-			if(PlayerPrefs.GetInt((i+1+40)+"d",0)==3)
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1+40),0)==3)
 			{	
 				if(GUI.Button(position[i], (i+1+40)+"", gs3Star))
 				{
+					PlayerPrefs.SetInt("CurrentLevel", i+1+40);
 					Application.LoadLevel(i+2+40);
 				}
 			}
 			
-			if(PlayerPrefs.GetInt((i+1+40)+"d",0)==4)
+			if(PlayerPrefs.GetInt("HGAMEEEEE"+(i+1+40),0)==4)
 			{	
 				if(GUI.Button(position[i], (i+1+40)+"", gsOpen))
 				{
+					PlayerPrefs.SetInt("CurrentLevel", i+1+40);
 					Application.LoadLevel(i+2+40);
 				}
 			}

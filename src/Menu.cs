@@ -31,38 +31,38 @@ public class Menu : MonoBehaviour {
 	
 	
 	void Start () {
-		// Keys "1" to "100" are rewritten with fixed values every time this menu starts, so
-		// anything else stored under these plain numeric keys is overwritten. Stages 41 to 80
-		// repeat the values of 1 to 40.
-		PlayerPrefs.SetInt("1",50);PlayerPrefs.SetInt("2",50);PlayerPrefs.SetInt("3",50);PlayerPrefs.SetInt("4",50);PlayerPrefs.SetInt("5",55);
-		PlayerPrefs.SetInt("6",60);PlayerPrefs.SetInt("7",70);PlayerPrefs.SetInt("8",70);PlayerPrefs.SetInt("9",75);PlayerPrefs.SetInt("10",80);
-		PlayerPrefs.SetInt("11",85);PlayerPrefs.SetInt("12",85);PlayerPrefs.SetInt("13",95);PlayerPrefs.SetInt("14",50);PlayerPrefs.SetInt("15",75);
-		PlayerPrefs.SetInt("16",60);PlayerPrefs.SetInt("17",75);PlayerPrefs.SetInt("18",85);PlayerPrefs.SetInt("19",80);PlayerPrefs.SetInt("20",80);
-		// "22" is set twice; the later write, 80, is the one kept.
-		PlayerPrefs.SetInt("21",80);PlayerPrefs.SetInt("22",90);PlayerPrefs.SetInt("22",80);PlayerPrefs.SetInt("23",90);PlayerPrefs.SetInt("24",100);
-		PlayerPrefs.SetInt("25",80);PlayerPrefs.SetInt("26",80);PlayerPrefs.SetInt("27",100);PlayerPrefs.SetInt("28",100);PlayerPrefs.SetInt("29",110);
-		PlayerPrefs.SetInt("30",150);PlayerPrefs.SetInt("31",150);PlayerPrefs.SetInt("32",150);PlayerPrefs.SetInt("33",150);PlayerPrefs.SetInt("34",150);
-		PlayerPrefs.SetInt("35",150);PlayerPrefs.SetInt("36",150);PlayerPrefs.SetInt("37",150);PlayerPrefs.SetInt("38",150);PlayerPrefs.SetInt("39",150);
-		PlayerPrefs.SetInt("40",150);
+		// The time limits of stages 1 to 100, under "HGAMETimeee" and the stage number, are
+		// rewritten with fixed values every time this menu starts. Stages 41 to 80 repeat the
+		// values of 1 to 40.
+		PlayerPrefs.SetInt("HGAMETimeee1",50);PlayerPrefs.SetInt("HGAMETimeee2",50);PlayerPrefs.SetInt("HGAMETimeee3",50);PlayerPrefs.SetInt("HGAMETimeee4",50);PlayerPrefs.SetInt("HGAMETimeee5",55);
+		PlayerPrefs.SetInt("HGAMETimeee6",60);PlayerPrefs.SetInt("HGAMETimeee7",70);PlayerPrefs.SetInt("HGAMETimeee8",70);PlayerPrefs.SetInt("HGAMETimeee9",75);PlayerPrefs.SetInt("HGAMETimeee10",80);
+		PlayerPrefs.SetInt("HGAMETimeee11",85);PlayerPrefs.SetInt("HGAMETimeee12",85);PlayerPrefs.SetInt("HGAMETimeee13",95);PlayerPrefs.SetInt("HGAMETimeee14",50);PlayerPrefs.SetInt("HGAMETimeee15",75);
+		PlayerPrefs.SetInt("HGAMETimeee16",60);PlayerPrefs.SetInt("HGAMETimeee17",75);PlayerPrefs.SetInt("HGAMETimeee18",85);PlayerPrefs.SetInt("HGAMETimeee19",80);PlayerPrefs.SetInt("HGAMETimeee20",80);
+		// Stage 22 is set twice; the later write, 80, is the one kept.
+		PlayerPrefs.SetInt("HGAMETimeee21",80);PlayerPrefs.SetInt("HGAMETimeee22",90);PlayerPrefs.SetInt("HGAMETimeee22",80);PlayerPrefs.SetInt("HGAMETimeee23",90);PlayerPrefs.SetInt("HGAMETimeee24",100);
+		PlayerPrefs.SetInt("HGAMETimeee25",80);PlayerPrefs.SetInt("HGAMETimeee26",80);PlayerPrefs.SetInt("HGAMETimeee27",100);PlayerPrefs.SetInt("HGAMETimeee28",100);PlayerPrefs.SetInt("HGAMETimeee29",110);
+		PlayerPrefs.SetInt("HGAMETimeee30",150);PlayerPrefs.SetInt("HGAMETimeee31",150);PlayerPrefs.SetInt("HGAMETimeee32",150);PlayerPrefs.SetInt("HGAMETimeee33",150);PlayerPrefs.SetInt("HGAMETimeee34",150);
+		PlayerPrefs.SetInt("HGAMETimeee35",150);PlayerPrefs.SetInt("HGAMETimeee36",150);PlayerPrefs.SetInt("HGAMETimeee37",150);PlayerPrefs.SetInt("HGAMETimeee38",150);PlayerPrefs.SetInt("HGAMETimeee39",150);
+		PlayerPrefs.SetInt("HGAMETimeee40",150);
 		
 		
-		PlayerPrefs.SetInt("41",50);PlayerPrefs.SetInt("42",50);PlayerPrefs.SetInt("43",50);PlayerPrefs.SetInt("44",50);PlayerPrefs.SetInt("45",55);
-		PlayerPrefs.SetInt("46",60);PlayerPrefs.SetInt("47",70);PlayerPrefs.SetInt("48",70);PlayerPrefs.SetInt("49",75);PlayerPrefs.SetInt("50",80);
-		PlayerPrefs.SetInt("51",85);PlayerPrefs.SetInt("52",85);PlayerPrefs.SetInt("53",95);PlayerPrefs.SetInt("54",50);PlayerPrefs.SetInt("55",75);
-		PlayerPrefs.SetInt("56",60);PlayerPrefs.SetInt("57",75);PlayerPrefs.SetInt("58",85);PlayerPrefs.SetInt("59",80);PlayerPrefs.SetInt("60",80);
-		// As with "22", "62" ends up as 80.
-		PlayerPrefs.SetInt("61",80);PlayerPrefs.SetInt("62",90);PlayerPrefs.SetInt("62",80);PlayerPrefs.SetInt("63",90);PlayerPrefs.SetInt("64",100);
-		PlayerPrefs.SetInt("65",80);PlayerPrefs.SetInt("66",80);PlayerPrefs.SetInt("67",100);PlayerPrefs.SetInt("68",100);PlayerPrefs.SetInt("69",110);
-		PlayerPrefs.SetInt("70",150);PlayerPrefs.SetInt("71",150);PlayerPrefs.SetInt("72",150);PlayerPrefs.SetInt("73",150);PlayerPrefs.SetInt("74",150);
-		PlayerPrefs.SetInt("75",150);PlayerPrefs.SetInt("76",150);PlayerPrefs.SetInt("77",150);PlayerPrefs.SetInt("78",150);PlayerPrefs.SetInt("79",150);
-		PlayerPrefs.SetInt("80",150);
+		PlayerPrefs.SetInt("HGAMETimeee41",50);PlayerPrefs.SetInt("HGAMETimeee42",50);PlayerPrefs.SetInt("HGAMETimeee43",50);PlayerPrefs.SetInt("HGAMETimeee44",50);PlayerPrefs.SetInt("HGAMETimeee45",55);
+		PlayerPrefs.SetInt("HGAMETimeee46",60);PlayerPrefs.SetInt("HGAMETimeee47",70);PlayerPrefs.SetInt("HGAMETimeee48",70);PlayerPrefs.SetInt("HGAMETimeee49",75);PlayerPrefs.SetInt("HGAMETimeee50",80);
+		PlayerPrefs.SetInt("HGAMETimeee51",85);PlayerPrefs.SetInt("HGAMETimeee52",85);PlayerPrefs.SetInt("HGAMETimeee53",95);PlayerPrefs.SetInt("HGAMETimeee54",50);PlayerPrefs.SetInt("HGAMETimeee55",75);
+		PlayerPrefs.SetInt("HGAMETimeee56",60);PlayerPrefs.SetInt("HGAMETimeee57",75);PlayerPrefs.SetInt("HGAMETimeee58",85);PlayerPrefs.SetInt("HGAMETimeee59",80);PlayerPrefs.SetInt("HGAMETimeee60",80);
+		// As with stage 22, stage 62 ends up as 80.
+		PlayerPrefs.SetInt("HGAMETimeee61",80);PlayerPrefs.SetInt("HGAMETimeee62",90);PlayerPrefs.SetInt("HGAMETimeee62",80);PlayerPrefs.SetInt("HGAMETimeee63",90);PlayerPrefs.SetInt("HGAMETimeee64",100);
+		PlayerPrefs.SetInt("HGAMETimeee65",80);PlayerPrefs.SetInt("HGAMETimeee66",80);PlayerPrefs.SetInt("HGAMETimeee67",100);PlayerPrefs.SetInt("HGAMETimeee68",100);PlayerPrefs.SetInt("HGAMETimeee69",110);
+		PlayerPrefs.SetInt("HGAMETimeee70",150);PlayerPrefs.SetInt("HGAMETimeee71",150);PlayerPrefs.SetInt("HGAMETimeee72",150);PlayerPrefs.SetInt("HGAMETimeee73",150);PlayerPrefs.SetInt("HGAMETimeee74",150);
+		PlayerPrefs.SetInt("HGAMETimeee75",150);PlayerPrefs.SetInt("HGAMETimeee76",150);PlayerPrefs.SetInt("HGAMETimeee77",150);PlayerPrefs.SetInt("HGAMETimeee78",150);PlayerPrefs.SetInt("HGAMETimeee79",150);
+		PlayerPrefs.SetInt("HGAMETimeee80",150);
 		
 		
 		// Stages 81 to 100 repeat the values of stages 1 to 20.
-		PlayerPrefs.SetInt("81",50);PlayerPrefs.SetInt("82",50);PlayerPrefs.SetInt("83",50);PlayerPrefs.SetInt("84",50);PlayerPrefs.SetInt("85",55);
-		PlayerPrefs.SetInt("86",60);PlayerPrefs.SetInt("87",70);PlayerPrefs.SetInt("88",70);PlayerPrefs.SetInt("89",75);PlayerPrefs.SetInt("90",80);
-		PlayerPrefs.SetInt("91",85);PlayerPrefs.SetInt("92",85);PlayerPrefs.SetInt("93",95);PlayerPrefs.SetInt("94",50);PlayerPrefs.SetInt("95",75);
-		PlayerPrefs.SetInt("96",60);PlayerPrefs.SetInt("97",75);PlayerPrefs.SetInt("98",85);PlayerPrefs.SetInt("99",80);PlayerPrefs.SetInt("100",80);
+		PlayerPrefs.SetInt("HGAMETimeee81",50);PlayerPrefs.SetInt("HGAMETimeee82",50);PlayerPrefs.SetInt("HGAMETimeee83",50);PlayerPrefs.SetInt("HGAMETimeee84",50);PlayerPrefs.SetInt("HGAMETimeee85",55);
+		PlayerPrefs.SetInt("HGAMETimeee86",60);PlayerPrefs.SetInt("HGAMETimeee87",70);PlayerPrefs.SetInt("HGAMETimeee88",70);PlayerPrefs.SetInt("HGAMETimeee89",75);PlayerPrefs.SetInt("HGAMETimeee90",80);
+		PlayerPrefs.SetInt("HGAMETimeee91",85);PlayerPrefs.SetInt("HGAMETimeee92",85);PlayerPrefs.SetInt("HGAMETimeee93",95);PlayerPrefs.SetInt("HGAMETimeee94",50);PlayerPrefs.SetInt("HGAMETimeee95",75);
+		PlayerPrefs.SetInt("HGAMETimeee96",60);PlayerPrefs.SetInt("HGAMETimeee97",75);PlayerPrefs.SetInt("HGAMETimeee98",85);PlayerPrefs.SetInt("HGAMETimeee99",80);PlayerPrefs.SetInt("HGAMETimeee100",80);
 		
 		startWidth *= Screen.width/scrWidth;
 		startHeight *= Screen.height/scrHeight;
