@@ -59,16 +59,14 @@ namespace UnityEngine {
 		// Each angle in 0..360
 		public Vector3 eulerAngles {
 			get {
-				float sx = Mathf.Clamp(2 * (w * x - y * z), -1, 1);
-				float ex = (float)Math.Asin(sx);
-				float ey, ez = 0;
-				if(Math.Abs(sx) < 0.9999f) {
-					ey = Mathf.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
-					ez = Mathf.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+				double sx = Math.Clamp(2.0 * (w * x - y * z), -1, 1), ey, ez = 0;
+				if(Math.Abs(sx) < 0.999999) {
+					ey = Math.Atan2(2.0 * (x * z + w * y), 1 - 2.0 * (x * x + y * y));
+					ez = Math.Atan2(2.0 * (x * y + w * z), 1 - 2.0 * (x * x + z * z));
 				} else {
-					ey = Mathf.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z));
+					ey = Math.Atan2(-2.0 * (x * z - w * y), 1 - 2.0 * (y * y + z * z));
 				}
-				return new Vector3(Mathf.Repeat(ex * Mathf.Rad2Deg, 360), Mathf.Repeat(ey * Mathf.Rad2Deg, 360), Mathf.Repeat(ez * Mathf.Rad2Deg, 360));
+				return new Vector3(Mathf.Repeat((float)Math.Asin(sx) * Mathf.Rad2Deg, 360), Mathf.Repeat((float)ey * Mathf.Rad2Deg, 360), Mathf.Repeat((float)ez * Mathf.Rad2Deg, 360));
 			}
 		}
 		
