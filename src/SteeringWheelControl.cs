@@ -57,8 +57,9 @@ public class SteeringWheelControl : MonoBehaviour {
 	//GUI
 	void OnGUI(){
 		// GUI rotation is clockwise, the wheel angle anticlockwise.
-		GUIUtility.RotateAroundPivot(-wheelAngle, new Vector2(10+wheelSize/2, Screen.height-10-wheelSize/2));
+		Vector2 pivot = new Vector2(10+wheelSize/2, Screen.height-10-wheelSize/2);
+		GUIUtility.RotateAroundPivot(-wheelAngle, pivot);
 		GUI.DrawTexture(wheelPosition, wheelTexture);
-		GUIUtility.RotateAroundPivot(wheelAngle, new Vector2(10+wheelSize/2, Screen.height-10-wheelSize/2));
+		GUIUtility.RotateAroundPivot(wheelAngle, pivot);
 	}
 }
