@@ -2,6 +2,7 @@
 // scenes, feeds input, runs frames and reads what was drawn; scripts are called by name, as the engine does.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -58,19 +59,15 @@ namespace UnityEngine {
 		
 		public static void Frame() {
 			Time.time += Time.deltaTime;
-			foreach(MonoBehaviour b in Running())
+			foreach(MonoBehaviour b in Scripts())
 				if(!b.started && Runs(b)) {
 					b.started = true;
 					Call(b, "Start", null);
 				}
-			foreach(MonoBehaviour b in Running())
-				if(b.started && Runs(b))
-					Call(b, "Update", null);
+			CallAll("Update");
 			drawn.Clear();
 			GUI.angle = 0;
-			foreach(MonoBehaviour b in Running())
-				if(b.started && Runs(b))
-					Call(b, "OnGUI", null);
+			CallAll("OnGUI");
 			click = null;
 			if(pending != null)
 				Load(pending.Value);
@@ -80,13 +77,10 @@ namespace UnityEngine {
 		internal static void AwakeAll() {
 			if(Application.isLoadingLevel)
 				return;
-			foreach(GameObject go in objects.ToArray())
-				foreach(Component c in go.components.ToArray()) {
-					MonoBehaviour b = c as MonoBehaviour;
-					if(b != null && !b.awoken && !b.destroyed && go.activeInHierarchy) {
-						b.awoken = true;
-						Call(b, "Awake", null);
-					}
+			foreach(MonoBehaviour b in Scripts())
+				if(!b.awoken && !b.destroyed && b.gameObject.activeInHierarchy) {
+					b.awoken = true;
+					Call(b, "Awake", null);
 				}
 		}
 		
@@ -94,13 +88,15 @@ namespace UnityEngine {
 			return b.awoken && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;
 		}
 		
-		static List<MonoBehaviour> Running() {
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach(GameObject go in objects)
-				foreach(Component c in go.components)
-					if(c is MonoBehaviour && Runs((MonoBehaviour)c))
-						list.Add((MonoBehaviour)c);
-			return list;
+		// The scripts as they stand, each checked again as its turn comes
+		static List<MonoBehaviour> Scripts() {
+			return objects.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
+		}
+		
+		static void CallAll(string method) {
+			foreach(MonoBehaviour b in Scripts())
+				if(b.started && Runs(b))
+					Call(b, method, null);
 		}
 		
 		// Calls the script's method of that name, public or private, if it has one
