@@ -50,20 +50,23 @@ public static class Program {
 			break;
 		case "show":
 			GameObject go = Named(w[1]);
-			if(go == null) {
-				Console.WriteLine("no " + w[1]);
+			if(go == null)
 				break;
-			}
 			Console.WriteLine(go.name + " active " + go.activeInHierarchy + " position " + go.transform.position + " rotation " + go.transform.eulerAngles);
 			foreach(Component c in go.GetComponents<Component>())
 				Console.WriteLine("  " + c.GetType().Name + string.Concat(c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
 					.Where(f => f.FieldType.IsValueType || f.FieldType.IsArray).Select(f => " " + f.Name + "=" + Text(f.GetValue(c)))));
 			break;
 		case "move":
-			Named(w[1]).transform.position = new Vector3(float.Parse(w[2]), float.Parse(w[3]), float.Parse(w[4]));
+			if((go = Named(w[1])) != null)
+				go.transform.position = new Vector3(float.Parse(w[2]), float.Parse(w[3]), float.Parse(w[4]));
 			break;
 		case "hit":
-			GameObject.Find("Car").SendMessage("OnCollisionEnter", new Collision() { gameObject = Named(w[1]) });
+			GameObject car = GameObject.Find("Car");
+			if(car == null)
+				Console.WriteLine("no Car");
+			else if((go = Named(w[1])) != null)
+				car.SendMessage("OnCollisionEnter", new Collision() { gameObject = go });
 			break;
 		case "prefs":
 			foreach(var p in Engine.prefs.OrderBy(p => p.Key, StringComparer.Ordinal))
@@ -75,9 +78,12 @@ public static class Program {
 		}
 	}
 	
-	// The active object of that name, else an inactive one
+	// The active object of that name, else an inactive one, else it answers "no NAME"
 	static GameObject Named(string name) {
-		return GameObject.Find(name) ?? Engine.objects.FirstOrDefault(go => go.name == name);
+		GameObject found = GameObject.Find(name) ?? Engine.objects.FirstOrDefault(go => go.name == name);
+		if(found == null)
+			Console.WriteLine("no " + name);
+		return found;
 	}
 	
 	static string Text(object v) {
