@@ -55,18 +55,20 @@ public static class Scenes {
 			return "Levels";
 		}
 		if(index == 1) {
-			_LevelControl control = Script<_LevelControl>(Add("LevelControl"));
-			control.udWidth = control.udHeight = 80;
+			// The pages first: all three start before _LevelControl hides two, and draw under its title and arrows
 			GameObject banner = Add("banner");
 			banner.SetActive(false);
 			for(int i = 1; i <= 3; i++) {
-				GameObject level = Add("level" + i);
-				_LevelSystem levels = Script<_LevelSystem>(level);
+				_LevelSystem levels = Script<_LevelSystem>(Add("level" + i));
 				levels.startLevel = 18 * (i - 1);
 				levels.levelCount = 18;
 				levels.banner = banner;
-				typeof(_LevelControl).GetField("level" + i).SetValue(control, level);
 			}
+			_LevelControl control = Script<_LevelControl>(Add("LevelControl"));
+			control.udWidth = control.udHeight = 80;
+			control.level1 = GameObject.Find("level1");
+			control.level2 = GameObject.Find("level2");
+			control.level3 = GameObject.Find("level3");
 			return "LevelChoice";
 		}
 		for(int i = 1; i <= 9; i++) {

@@ -157,6 +157,28 @@ public class LevelChoiceTests : Game {
 	}
 	
 	[Fact]
+	public void AllPagesStartOnTheFirstVisit() {
+		Start(false);
+		Press("Start");
+		Run("frame");
+		Assert.Equal(90, PlayerPrefs.GetInt("HGAMETimeee19"));
+		Assert.Equal(108, PlayerPrefs.GetInt("HGAMETimeee37"));
+		// The title and arrows draw over the page
+		Assert.True(Engine.drawn.IndexOf(Drawn("gameBackGroundTexture")) < Engine.drawn.IndexOf(Drawn("Choose Level")));
+		PlayerPrefs.SetInt("HGAMEEEEE18", 4);
+		Run("touch 200 280 Began", "frame", "key Escape", "frame", "frame");
+		Run("touch 600 120 Began", "frame");
+		Assert.Equal("Level18", Application.loadedLevelName);
+		Run("frame", "move Car 0 0 10", "frame 300");
+		Press("gsLevels");
+		Run("frame");
+		Press("rightStyle");
+		Run("frame");
+		Assert.Equal(new Rect(160, 160, 80, 80), Drawn("_Open").rect);
+		Assert.Equal("19\n90 s", Engine.drawn.First(d => d.kind == "label").text);
+	}
+	
+	[Fact]
 	public void ClassicPagesAndRound() {
 		Start(true);
 		Press("Start");
