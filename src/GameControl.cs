@@ -195,11 +195,13 @@ public class GameControl : MonoBehaviour {
 		}catch(System.Exception){}
 	}
 	/// <summary>
-	/// Saves the star score, advances CurrentLevel, and unlocks the next level with state 4 only if
-	/// it has no score yet, so earned stars are never overwritten.
+	/// Saves the star score unless the level holds more stars already, advances CurrentLevel, and
+	/// unlocks the next level with state 4 only if it has no score yet, so earned stars are never
+	/// overwritten.
 	/// </summary>
 	void setLevelInfo(int levelScore){
-		PlayerPrefs.SetInt("HGAMEEEEE"+_currentLevel, levelScore);
+		if(levelScore>_currentLevelState || _currentLevelState==4)
+			PlayerPrefs.SetInt("HGAMEEEEE"+_currentLevel, levelScore);
 		PlayerPrefs.SetInt("CurrentLevel", _nextLevel);
 		if(_nextLevelState==0){
 			PlayerPrefs.SetInt("HGAMEEEEE"+_nextLevel, 4);

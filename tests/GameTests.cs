@@ -262,6 +262,10 @@ public class RoundTests : Game {
 		Run("frame");
 		Assert.Equal(new Rect(160, 160, 80, 80), Drawn("_Star3").rect);
 		Assert.Equal(new Rect(240, 160, 80, 80), Drawn("_Open").rect);
+		// A slower replay keeps the three stars
+		Run("touch 200 280 Began", "frame", "frame 60", "move Car 0 0 10", "frame");
+		Assert.NotNull(Drawn("gsStar2"));
+		Assert.Equal(3, PlayerPrefs.GetInt("HGAMEEEEE1"));
 	}
 	
 	[Theory]
