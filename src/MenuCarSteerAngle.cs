@@ -37,10 +37,9 @@ public class MenuCarSteerAngle : MonoBehaviour {
 			lastRotation = transform.rotation.eulerAngles.y;
 		}
 		
-		// Yaw change since the last sample; a change of 1 degree or less counts as straight.
-		// eulerAngles.y wraps at 360, so crossing 0 gives a jump of about 360 that is read as a
-		// hard turn the other way.
-		if(transform.rotation.eulerAngles.y - lastRotation > 1)
+		// Yaw change since the last sample, the short way round across 0/360; a change of 1 degree
+		// or less counts as straight.
+		if(Mathf.DeltaAngle(lastRotation, transform.rotation.eulerAngles.y) > 1)
 		{
 			state2 = true;
 			
@@ -59,7 +58,7 @@ public class MenuCarSteerAngle : MonoBehaviour {
 			}
 			
 		}
-		else if(transform.rotation.eulerAngles.y - lastRotation < -1)
+		else if(Mathf.DeltaAngle(lastRotation, transform.rotation.eulerAngles.y) < -1)
 		{
 			state1 = true;
 			
