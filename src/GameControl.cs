@@ -171,8 +171,9 @@ public class GameControl : MonoBehaviour {
 			rTime=0;
 		}
 		
-		// Runs every frame, even after the round has ended.
-		FinishControl();
+		// Runs every frame until the round has ended, so a crash or time-out stays failed.
+		if(EndGameState==false)
+			FinishControl();
 		
 	}
 	

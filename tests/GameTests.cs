@@ -244,9 +244,9 @@ public class RoundTests : Game {
 		Press("gsNext");
 		Assert.Equal("Level2", Application.loadedLevelName);
 		Assert.Equal(2, PlayerPrefs.GetInt("CurrentLevel"));
-		// Time out fails; Restart plays the level again
+		// Time out fails, the car stopped on the spot after it too; Restart plays the level again
 		Time.deltaTime = 0.5f;
-		Run("frame 160");
+		Run("frame 160", "move Car 0 0 10", "frame");
 		Assert.True(GameControl.EndGameState);
 		Assert.False(GameControl.IsComplete);
 		Assert.NotNull(Drawn(" Try Again "));
