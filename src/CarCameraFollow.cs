@@ -27,8 +27,8 @@ public class CarCameraFollow : MonoBehaviour {
 	{
 		// Button sizes scale from the 800x480 layout, for example 70 becomes 105 on a 1200-wide
 		// screen.
-		cCameraWidth=cCameraWidth*Screen.width/800f;
-		cCameraHeight=cCameraHeight*Screen.height/480f;
+		cCameraWidth=cCameraWidth*Screen.width/NewMenu.scrWidth;
+		cCameraHeight=cCameraHeight*Screen.height/NewMenu.scrHeight;
 		//Kamera Button
 		cCameraPosition=new Rect(10,10,cCameraWidth,cCameraHeight);
 		

@@ -50,7 +50,7 @@ public class _LevelSystem : MonoBehaviour {
 	{
 		
 		// Boxes scale from the 800-wide layout.
-		boxSize=boxSize*Screen.width/800;
+		boxSize=boxSize*Screen.width/NewMenu.scrWidth;
 		
 		
 		int k=0;
