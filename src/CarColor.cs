@@ -9,6 +9,6 @@ public class CarColor : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Reapplied every frame, so changes to carColor show at once.
-		carRenderer.renderer.materials[0].color=carColor;
+		carRenderer.materials[0].color=carColor;
 	}
 }

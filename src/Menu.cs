@@ -100,8 +100,7 @@ public class Menu : MonoBehaviour {
 		
 		if(GUI.Button(ratePosition, "Rate", gsButton))
 		{
-			string appUrl = "market://details?id=com.example.newcarparking";
-				Application.OpenURL(appUrl);
+			Application.OpenURL("market://details?id=com.example.newcarparking");
 		}
 		
 		

@@ -160,8 +160,7 @@ public class NewMenu : MonoBehaviour {
 		
 		if(GUI.Button(rPos,"Rate",gsR))
 		{
-			string appUrl = "market://details?id=com.example.carparking";
-			Application.OpenURL(appUrl);
+			Application.OpenURL("market://details?id=com.example.carparking");
 		}
 		
 		if(GUI.Button(sPos,"Start",gsS))

@@ -41,8 +41,7 @@ public class _LevelSystem : MonoBehaviour {
 				if(levelList[i].OnTouchPress())
 			{
 				PlayerPrefs.SetInt("CurrentLevel",levelList[i].levelName);
-				int levL=levelList[i].levelName+1;
-				Application.LoadLevel(levL);
+				Application.LoadLevel(levelList[i].levelName+1);
 			}
 		}
 	}
