@@ -21,7 +21,7 @@ public class CarCameraFollow : MonoBehaviour {
 	public GUIStyle gsSound;
 	public bool soundStat;
 	
-	private  Transform CrashSoundd;
+	private  Transform crashSound;
 
 	void  Start()
 	{
@@ -46,7 +46,7 @@ public class CarCameraFollow : MonoBehaviour {
 		gsSound.normal.background=textureSoundOn;
 		
 		
-		CrashSoundd=GameObject.Find("CrashSound").transform;
+		crashSound=GameObject.Find("CrashSound").transform;
 		
 		
 		//Sound Control
@@ -84,18 +84,18 @@ public class CarCameraFollow : MonoBehaviour {
 		transform.LookAt (KameraTakip);
 	}
 	/// <summary>
-	/// Applies soundStatee, then stores the opposite in soundStat, so the next press toggles.
+	/// Applies soundOn, then stores the opposite in soundStat, so the next press toggles.
 	/// NewMenu.soundState keeps the applied setting across scenes.
 	/// </summary>
-	void soundControl (bool soundStatee)
+	void soundControl (bool soundOn)
 	{
-		if(soundStatee)
+		if(soundOn)
 		{
 			gsSound.normal.background=textureSoundOn;
 			car.audio.enabled=true;
-			CrashSoundd.audio.enabled=true;
+			crashSound.audio.enabled=true;
 			car.audio.volume=8;
-		    CrashSoundd.audio.volume=8;
+		    crashSound.audio.volume=8;
 			
 			soundStat=false;
 			NewMenu.soundState=true;
@@ -103,7 +103,7 @@ public class CarCameraFollow : MonoBehaviour {
 		{
 			gsSound.normal.background=textureSoundOff;
 			car.audio.enabled=false;
-			CrashSoundd.audio.enabled=false;
+			crashSound.audio.enabled=false;
 			soundStat=true;
 			NewMenu.soundState=false;
 		}

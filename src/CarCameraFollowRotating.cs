@@ -11,7 +11,7 @@ public class CarCameraFollowRotating : MonoBehaviour {
 	/// <summary>
 	/// Accumulated yaw in degrees. It grows without bound because Euler angles wrap on their own.
 	/// </summary>
-	float myAngel2;
+	float yaw;
 	//camera height
 	public float height=3.35f;
 	//Damping value for camera
@@ -34,7 +34,7 @@ public class CarCameraFollowRotating : MonoBehaviour {
 		wantedHeight= car.position.y + height;
 		
 		//Camera y axis rotation increase with unit time
-		myAngel2+=Time.deltaTime*40;
+		yaw+=Time.deltaTime*40;
 		
 		//Get camera y position for dumpging
 		float currentHeight=transform.position.y;
@@ -43,7 +43,7 @@ public class CarCameraFollowRotating : MonoBehaviour {
 		//Set the camera position
 		transform.position=new Vector3(transform.position.x, currentHeight, transform.position.z);
 		//Set camera rotation
-		transform.rotation=Quaternion.Euler(0,myAngel2,0);
+		transform.rotation=Quaternion.Euler(0,yaw,0);
 	}
 	
 	//GUI

@@ -8,7 +8,7 @@ public class MenuCarSteerAngle : MonoBehaviour {
 	
 	private GameObject fw1, fw2, rw1, rw2;
 	
-	private float deltaTime 	= 0;
+	private float sampleTimer 	= 0;
 	private float lastRotation 	= 0;
 	private bool state1 = true, state2 = true;
 	
@@ -27,13 +27,13 @@ public class MenuCarSteerAngle : MonoBehaviour {
 	
 	void Update () {
 		// Countdown until the reference yaw is sampled again, every 0.2 s.
-		deltaTime -= Time.deltaTime;
+		sampleTimer -= Time.deltaTime;
 		
 		wheelXAngle+=5.6f;
 		
-		if(deltaTime < 0)
+		if(sampleTimer < 0)
 		{
-			deltaTime = 0.2f;
+			sampleTimer = 0.2f;
 			lastRotation = transform.rotation.eulerAngles.y;
 		}
 		

@@ -42,7 +42,7 @@ public class NewMenu : MonoBehaviour {
 	
 	private int[] selectedCarNum = {0,1,2,3,4,5,6,7,8};
 	private int carCount = 9;
-	private string soundStr = "+More Games";
+	private string moreGamesStr = "+More Games";
 	private int usttenBosluk = 20;
 	
 	void Start () {
@@ -153,7 +153,7 @@ public class NewMenu : MonoBehaviour {
 				selectedCar = selectedCarNum[selectedCar-1];
 			}
 		}
-		if(GUI.Button(lPos,soundStr,gsL))
+		if(GUI.Button(lPos,moreGamesStr,gsL))
 		{
 			Application.OpenURL("http://moregames.example/reklam5.html");
 		}

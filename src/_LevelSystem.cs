@@ -20,10 +20,10 @@ public class _LevelSystem : MonoBehaviour {
 	void Start () {
 		
 		banner.SetActive(true);
-		readGameInfo();
+		textStyleConfig();
 		levelCountCalculater();
 	}
-	private void readGameInfo()
+	private void textStyleConfig()
 	{
 		textStyle.fontSize= Screen.width/30;
 		textStyle.alignment= TextAnchor.UpperCenter;
