@@ -236,19 +236,19 @@ public class GameControl : MonoBehaviour {
 						setLevelInfo(1);
 						levelInfoState=false;
 					}
-					if(GUI.Button(starPosition, "", gsStar1)){};
+					if(GUI.Button(starPosition, "", gsStar1)){}
 				}else if(rTime>=topTime/3 && rTime< (topTime/3)*2){
 					if(levelInfoState==true){
 						setLevelInfo(2);
 						levelInfoState=false;
 					}
-					if(GUI.Button(starPosition, "", gsStar2)){};
+					if(GUI.Button(starPosition, "", gsStar2)){}
 				}else if(rTime>=(topTime/3)*2){
 					if(levelInfoState==true){
 						setLevelInfo(3);
 						levelInfoState=false;
 					}
-					if(GUI.Button(starPosition, "", gsStar3)){};
+					if(GUI.Button(starPosition, "", gsStar3)){}
 				}
 				
 				//Complete button
@@ -267,7 +267,7 @@ public class GameControl : MonoBehaviour {
 					Application.LoadLevel(_nextLevel);
 				}
 			}else{
-				if(GUI.Button(starPosition, " Try Again ", gsTry)){};
+				if(GUI.Button(starPosition, " Try Again ", gsTry)){}
 				//End game button
 				if(GUI.Button(homePosition, "", gsHome)){
 					Application.LoadLevel(0);

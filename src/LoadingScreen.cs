@@ -42,7 +42,7 @@ public class LoadingScreen : MonoBehaviour {
 		//shows the loading texture | called by the level loader
 		public static void show() {
 		// show loading screen 
-			if(!(InstanceExists())){
+			if(!InstanceExists()){
 				// Does nothing until an instance has run Awake.
 				return;
 			}
@@ -52,7 +52,7 @@ public class LoadingScreen : MonoBehaviour {
 		//hides the loading screen | called by the level loader
 		public static void hide() {
 			// hide loading screen
-			if(!(InstanceExists())){
+			if(!InstanceExists()){
 				return;
 			}
 			instance.guiTexture.enabled=false;
@@ -61,7 +61,7 @@ public class LoadingScreen : MonoBehaviour {
 		static bool InstanceExists(){
 			if(!instance){
 				return false;
-			}{
+			}else{
 				return true;
 			}
 		}
